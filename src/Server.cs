@@ -29,8 +29,7 @@ public class Server : MonoBehaviour
             if (i > waitBeforeCrash + GetOneRNG)
             {
                 currentlyCrashed = true;
-                // The coroutine loops while currentlyCrashed is true, so clearing the flag ends
-                // blinking and life drain.
+                // ServerFixed stops this coroutine, so none outlives its crash.
                 StartCoroutine(Crashed());
             }
         }
@@ -69,6 +68,7 @@ public class Server : MonoBehaviour
             GetOneRNG = Random.Range(1, waitBeforeCrash);
             game.score++;
             GetComponent<SpriteRenderer>().sprite = server;
+            StopAllCoroutines();
             Debug.Log(waitBeforeCrash);
             // The counter restarts here, so the next crash is timed from the fix.
             i = 0;

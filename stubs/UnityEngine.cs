@@ -60,6 +60,8 @@ public class MonoBehaviour : Component
             StartCoroutine(due.routine);
         }
     }
+
+    public void StopAllCoroutines() => routines.Clear();
 }
 
 /// <summary>Yielded by a coroutine to resume it that many seconds of game time later.</summary>
