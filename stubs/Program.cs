@@ -29,6 +29,7 @@ public static class Program
         return Command("wait 1");
     }
 
+    // escape, return, space, click, click N (on server N), move X Y, wait N; other words: one frame.
     public static string Command(string line)
     {
         var word = (line + " 0 0 0").Split(' ', StringSplitOptions.RemoveEmptyEntries);

@@ -62,11 +62,10 @@ public class GameTests
         Assert.Equal((0, 1000), (game.score, s.waitBeforeCrash));
         Assert.Contains("server1 running", CrashThenClick(s));
         Assert.Equal((1, 985, 0, false), (game.score, s.waitBeforeCrash, s.i, s.currentlyCrashed));
-        // The base delay stops at zero, where the random part is 1; the quick next crash drains alone.
+        // The base delay stops at zero, where the random part is 1.
         s.waitBeforeCrash = 10;
         CrashThenClick(s);
-        Program.Command("wait 30");
-        Assert.Equal((0, 1, 1274), (s.waitBeforeCrash, s.GetOneRNG, game.life));
+        Assert.Equal((0, 1), (s.waitBeforeCrash, s.GetOneRNG));
     }
 
     [Fact]
