@@ -64,7 +64,7 @@ public class game : MonoBehaviour
         lifeBar.sizeDelta = new Vector2(life, 12);
         // The game ends when all ten servers are crashed or life reaches zero; life can go
         // negative before this check runs.
-        if (i >= 10 || life <= 0)
+        if (i >= numberOfServer || life <= 0)
         {
             SceneManager.LoadScene("Scenes/GameOver");
         }
