@@ -18,7 +18,7 @@ public class Server : MonoBehaviour
     void Start()
     {
         // Delay before a crash is waitBeforeCrash plus this random part, counted in fixed steps;
-        // with 1000 it lands between 1001 and 2000.
+        // with 1000 it lands between 1001 and 1999.
         GetOneRNG = Random.Range(1,waitBeforeCrash);
     }
 
